@@ -48,8 +48,9 @@ public partial class Base_compressImage : System.Web.UI.Page
                 for(int j = 0; j < fileInfos.Length; j++)
                 {
                     // Any name containing "_compress" anywhere is treated as a compressed copy and
-                    // never gets a copy of its own, so copies are not compressed again.
-                    if (fileInfos[j].Name.IndexOf("_compress") == -1)
+                    // never gets a copy of its own, so copies are not compressed again. A name with no
+                    // dot has no extension for the copy's name and is left out too.
+                    if (fileInfos[j].Name.IndexOf("_compress") == -1 && fileInfos[j].Name.IndexOf(".") != -1)
                     {
                         fileList.Add(fileInfos[j].Name);
                     }
